@@ -216,8 +216,7 @@ namespace GeneXus.Programs {
             // cursors have reused the record fields.
             AV34FEIDDOCTipoCfe = A4FEIDDocTipoCFE;
             // The accepted document type codes are 101–103, 111–113, 121–124, 131–133, 141–143,
-            // 181–182, 201–203, 211–213, 221–223 and 281–282. Any other value, including 224, sets
-            // the error.
+            // 181–182, 201–203, 211–213, 221–224 and 281–282. Any other value sets the error.
             if ( ! ( ! ( ( A4FEIDDocTipoCFE != 101 ) && ( A4FEIDDocTipoCFE != 102 ) && ( A4FEIDDocTipoCFE != 103 ) && ( A4FEIDDocTipoCFE != 111 ) && ( A4FEIDDocTipoCFE != 112 ) && ( A4FEIDDocTipoCFE != 113 ) && ( A4FEIDDocTipoCFE != 131 ) && ( A4FEIDDocTipoCFE != 132 ) && ( A4FEIDDocTipoCFE != 133 ) && ( A4FEIDDocTipoCFE != 141 ) && ( A4FEIDDocTipoCFE != 142 ) && ( A4FEIDDocTipoCFE != 143 ) && ( A4FEIDDocTipoCFE != 181 ) && ( A4FEIDDocTipoCFE != 182 ) && ( A4FEIDDocTipoCFE != 121 ) && ( A4FEIDDocTipoCFE != 122 ) && ( A4FEIDDocTipoCFE != 123 ) && ( A4FEIDDocTipoCFE != 124 ) && ( A4FEIDDocTipoCFE != 201 ) && ( A4FEIDDocTipoCFE != 202 ) && ( A4FEIDDocTipoCFE != 203 ) && ( A4FEIDDocTipoCFE != 211 ) && ( A4FEIDDocTipoCFE != 212 ) && ( A4FEIDDocTipoCFE != 213 ) && ( A4FEIDDocTipoCFE != 281 ) && ( A4FEIDDocTipoCFE != 282 ) && ( A4FEIDDocTipoCFE != 221 ) && ( A4FEIDDocTipoCFE != 222 ) && ( A4FEIDDocTipoCFE != 223 ) ) || ( A4FEIDDocTipoCFE == 224 ) ) )
             {
                // Every failure sets the flag and overwrites the message, so only the last failed
@@ -284,8 +283,8 @@ namespace GeneXus.Programs {
                AV10error = true;
                AV17errDescription = "A-40-FEEMIRUCEmisor - RUC no valido";
             }
-            // The converted total and threshold check are done only for document types other than
-            // 101–103 and 201–203.
+            // The converted total and threshold check are done only for document types 101–103
+            // and 201–203.
             if ( ! ( ( A4FEIDDocTipoCFE != 101 ) && ( A4FEIDDocTipoCFE != 102 ) && ( A4FEIDDocTipoCFE != 103 ) && ( A4FEIDDocTipoCFE != 201 ) && ( A4FEIDDocTipoCFE != 202 ) && ( A4FEIDDocTipoCFE != 203 ) ) )
             {
                // This is the sum of the seven net and exempt amounts before currency conversion.
@@ -298,8 +297,9 @@ namespace GeneXus.Programs {
                new prcverificaui(context ).execute(  A7FEIDDocFchEmis,  AV13total, out  GXt_boolean3) ;
                AV14SUPERO = GXt_boolean3;
                // The issuer-side total, converted to the reporting currency, is checked against
-               // the threshold by the called procedure. The receiver document type is then tested.
-               if ( ! ( ! ( AV14SUPERO ) || ( A25FERECTipoDocRecep > 2 ) || ( A25FERECTipoDocRecep < 7 ) ) )
+               // the threshold by the called procedure. Above it, the receiver document type must
+               // be one of 2 to 6.
+               if ( ! ( ! ( AV14SUPERO ) || ( A25FERECTipoDocRecep > 1 ) && ( A25FERECTipoDocRecep < 7 ) ) )
                {
                   AV10error = true;
                   AV17errDescription = "A-60-FERECTipoDocRecep - Dato inválido. Debe identificarse con 2:RUC, 3:CI, 4:Otro, 5:Pasaporte, 6:DNI";
@@ -445,8 +445,8 @@ namespace GeneXus.Programs {
                   AV10error = true;
                   AV17errDescription = "A-122 no se cumple FETotMntIVATasaBasica = FETotMntNetoIVATasaBasica*FETotIvaTasaBasica/100";
                }
-               // The basic-rate net is rebuilt from the detail and discount data. Discount rows
-               // are then subtracted one at a time, never going below zero.
+               // The basic-rate net is rebuilt from the detail lines plus the surcharges. Discount
+               // rows are then subtracted one at a time, never going below zero.
                AV35FETOTMntNetoIVATasaBasica = (decimal)(0);
                /* Using cursor P001A3 */
                pr_default.execute(1, new Object[] {A1EmpresaId, A2FEFechaAlta, A3FECabId});
@@ -455,7 +455,7 @@ namespace GeneXus.Programs {
                AV35FETOTMntNetoIVATasaBasica += c78DETMontoItem;
                /* Using cursor P001A4 */
                pr_default.execute(2, new Object[] {A1EmpresaId, A2FEFechaAlta, A3FECabId});
-               AV35FETOTMntNetoIVATasaBasica = P001A4_AV35FETOTMntNetoIVATasaBasica[0];
+               AV35FETOTMntNetoIVATasaBasica += P001A4_AV35FETOTMntNetoIVATasaBasica[0];
                pr_default.close(2);
                AV35FETOTMntNetoIVATasaBasica += c88DRGValorDR;
                /* Using cursor P001A5 */
@@ -553,8 +553,8 @@ namespace GeneXus.Programs {
             cV18canLinDet = P001A8_AV18canLinDet[0];
             pr_default.close(6);
             AV18canLinDet += cV18canLinDet;
-            // Document types 101–103 and 201–203 allow up to 200 detail lines. All other types
-            // allow up to 700. Both limits are inclusive.
+            // Document types 101–103 and 201–203 allow up to 700 detail lines. All other types
+            // allow up to 200. Both limits are inclusive.
             if ( ! ( ( A4FEIDDocTipoCFE != 101 ) && ( A4FEIDDocTipoCFE != 102 ) && ( A4FEIDDocTipoCFE != 103 ) && ( A4FEIDDocTipoCFE != 201 ) && ( A4FEIDDocTipoCFE != 202 ) && ( A4FEIDDocTipoCFE != 203 ) ) )
             {
                if ( ! ( AV18canLinDet <= 700 ) )
@@ -742,7 +742,7 @@ namespace GeneXus.Programs {
                   A95REFNroLinRef = P001A13_A95REFNroLinRef[0];
                   AV50GXLvl557 = 1;
                   // A referenced type must be one of the same codes accepted for the document
-                  // itself. 224 is rejected here as well. A null referenced type passes this
+                  // itself. 224 is accepted here as well. A null referenced type passes this
                   // branch.
                   if ( ! ( ! ( ! (P001A13_n97REFTpoDocRef[0]) && ( A97REFTpoDocRef != 101 ) && ( A97REFTpoDocRef != 102 ) && ( A97REFTpoDocRef != 103 ) && ( A97REFTpoDocRef != 111 ) && ( A97REFTpoDocRef != 112 ) && ( A97REFTpoDocRef != 113 ) && ( A97REFTpoDocRef != 181 ) && ( A97REFTpoDocRef != 182 ) && ( A97REFTpoDocRef != 121 ) && ( A97REFTpoDocRef != 122 ) && ( A97REFTpoDocRef != 123 ) && ( A97REFTpoDocRef != 124 ) && ( A97REFTpoDocRef != 201 ) && ( A97REFTpoDocRef != 202 ) && ( A97REFTpoDocRef != 203 ) && ( A97REFTpoDocRef != 211 ) && ( A97REFTpoDocRef != 212 ) && ( A97REFTpoDocRef != 213 ) && ( A97REFTpoDocRef != 281 ) && ( A97REFTpoDocRef != 282 ) && ( A97REFTpoDocRef != 221 ) && ( A97REFTpoDocRef != 222 ) && ( A97REFTpoDocRef != 223 ) ) || ( A97REFTpoDocRef == 224 ) ) )
                   {
@@ -1322,4 +1322,197 @@ namespace GeneXus.Programs {
       private bool aP4_error ;
    }
 
+}
+
+namespace GeneXus.Programs {
+   /// <summary>
+   /// The cursors of prcvalidadatos, numbered as in its calls to execute. Each copies one row into
+   /// the buffers that initialize() binds for it, in that order, with the null flags.
+   /// </summary>
+   public class prcvalidadatos__default : IDataStoreHelper
+   {
+      private const String KeyFilter = " WHERE EmpresaId = $1 AND FEFechaAlta = $2 AND FECabId = $3" ;
+
+      public String[] getCursors( )
+      {
+         return new String[] {
+            "SELECT FEIDDocTipoCFE, FECabId, FEFechaAlta, EmpresaId, FEIDDocTipoTraslado, FEIDDocPeriodoDesde, FEIDDocPeriodoHasta, FEIDDocMntBruto, FEIDDocFmaPago, FEIDDocModVenta, FEIDDocViaTransp, FEEMIRUCEmisor, FETOTMntNetoIVAOtra, FETOTMntNetoIVATasaBasica, FETOTMntNetoIvaTasaMin, FETOTMntIVaenSusp, FETOTMntImpuestoPerc, FETOTMntExpoyAsim, FETOTMntNoGrv, FETOTTpoCambio, FETOTTpoMoneda, FEIDDocFchEmis, FERECTipoDocRecep, FERECDocRecep, FERECCodPaisRecep, FETOTMontoNF, FETOTMntTotRetenido, FETOTMntTotal, FETOTMntPagar, FETOTIVATasaMin, FETOTMntIVATasaMin, FETOTIVATasaBasica, FETOTMntIVATasaBasica, FETOTMntIVAOtra FROM FECab" + KeyFilter,
+            "SELECT SUM(DETMontoItem) FROM FECabDet" + KeyFilter + " AND DETIndFact = 3",
+            "SELECT SUM(DRGValorDR) FROM FECabDRG" + KeyFilter + " AND DRGTpoMovDR = 'R' AND DRGIndFactDR = 3",
+            "SELECT EmpresaId, FEFechaAlta, FECabId, DRGTpoMovDR, DRGIndFactDR, DRGValorDR, DRGNroLinDR FROM FECabDRG" + KeyFilter + " AND DRGTpoMovDR = 'D' AND DRGIndFactDR = 3 ORDER BY DRGNroLinDR",
+            "SELECT EmpresaId, FEFechaAlta, FECabId, TOTCodRet, TOTValRetPerc, TOTRetencPercepsId FROM FECabTOTRetPerc" + KeyFilter + " ORDER BY TOTRetencPercepsId",
+            "SELECT SUM(DETValRetPerc) FROM FECabDetRetPerc" + KeyFilter + " AND DETCodRet = $4",
+            "SELECT COUNT(*) FROM FECabDet" + KeyFilter,
+            "SELECT EmpresaId, FEFechaAlta, FECabId, DETNroLinDet, DETIndFact, DETIndAgenteResp, DETDescuentoMonto, DETRecargoPct, DETRecargoMnt, DETMontoItem, DETCantidad, DETPrecioUnitario FROM FECabDet" + KeyFilter + " ORDER BY DETNroLinDet",
+            "SELECT EmpresaId, FEFechaAlta, FECabId, DETNroLinDet, DETDescTipo, DETDescId FROM FECabDetDesc" + KeyFilter + " AND DETNroLinDet = $4 ORDER BY DETDescId",
+            "SELECT EmpresaId, FEFechaAlta, FECabId, DETNroLinDet, DETRecargoTipo, DetRecargoId FROM FECabDetRecargo" + KeyFilter + " AND DETNroLinDet = $4 ORDER BY DetRecargoId",
+            "SELECT EmpresaId, FEFechaAlta, FECabId, DRGTpoMovDR, DRGTpoDR, DRGIndFactDR, DRGNroLinDR FROM FECabDRG" + KeyFilter + " ORDER BY DRGNroLinDR",
+            "SELECT EmpresaId, FEFechaAlta, FECabId, REFTpoDocRef, REFIndGlobal, REFNroCFERef, REFRazonRef, REFNroLinRef FROM FECabRef" + KeyFilter + " ORDER BY REFNroLinRef"
+         } ;
+      }
+
+      public void getResults( int cursor ,
+                              IFieldGetter rslt ,
+                              Object[] buf )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                  ((short[]) buf[0])[0] = rslt.getShort(1) ;
+                  ((bool[]) buf[1])[0] = rslt.wasNull(1);
+                  ((long[]) buf[2])[0] = rslt.getLong(2) ;
+                  ((DateTime[]) buf[3])[0] = rslt.getDate(3) ;
+                  ((long[]) buf[4])[0] = rslt.getLong(4) ;
+                  ((short[]) buf[5])[0] = rslt.getShort(5) ;
+                  ((bool[]) buf[6])[0] = rslt.wasNull(5);
+                  ((DateTime[]) buf[7])[0] = rslt.getDate(6) ;
+                  ((bool[]) buf[8])[0] = rslt.wasNull(6);
+                  ((DateTime[]) buf[9])[0] = rslt.getDate(7) ;
+                  ((bool[]) buf[10])[0] = rslt.wasNull(7);
+                  ((short[]) buf[11])[0] = rslt.getShort(8) ;
+                  ((bool[]) buf[12])[0] = rslt.wasNull(8);
+                  ((short[]) buf[13])[0] = rslt.getShort(9) ;
+                  ((bool[]) buf[14])[0] = rslt.wasNull(9);
+                  ((short[]) buf[15])[0] = rslt.getShort(10) ;
+                  ((bool[]) buf[16])[0] = rslt.wasNull(10);
+                  ((short[]) buf[17])[0] = rslt.getShort(11) ;
+                  ((bool[]) buf[18])[0] = rslt.wasNull(11);
+                  ((long[]) buf[19])[0] = rslt.getLong(12) ;
+                  ((bool[]) buf[20])[0] = rslt.wasNull(12);
+                  ((decimal[]) buf[21])[0] = rslt.getDecimal(13) ;
+                  ((bool[]) buf[22])[0] = rslt.wasNull(13);
+                  ((decimal[]) buf[23])[0] = rslt.getDecimal(14) ;
+                  ((bool[]) buf[24])[0] = rslt.wasNull(14);
+                  ((decimal[]) buf[25])[0] = rslt.getDecimal(15) ;
+                  ((bool[]) buf[26])[0] = rslt.wasNull(15);
+                  ((decimal[]) buf[27])[0] = rslt.getDecimal(16) ;
+                  ((bool[]) buf[28])[0] = rslt.wasNull(16);
+                  ((decimal[]) buf[29])[0] = rslt.getDecimal(17) ;
+                  ((bool[]) buf[30])[0] = rslt.wasNull(17);
+                  ((decimal[]) buf[31])[0] = rslt.getDecimal(18) ;
+                  ((bool[]) buf[32])[0] = rslt.wasNull(18);
+                  ((decimal[]) buf[33])[0] = rslt.getDecimal(19) ;
+                  ((bool[]) buf[34])[0] = rslt.wasNull(19);
+                  ((decimal[]) buf[35])[0] = rslt.getDecimal(20) ;
+                  ((bool[]) buf[36])[0] = rslt.wasNull(20);
+                  ((String[]) buf[37])[0] = rslt.getString(21) ;
+                  ((bool[]) buf[38])[0] = rslt.wasNull(21);
+                  ((DateTime[]) buf[39])[0] = rslt.getDate(22) ;
+                  ((bool[]) buf[40])[0] = rslt.wasNull(22);
+                  ((short[]) buf[41])[0] = rslt.getShort(23) ;
+                  ((bool[]) buf[42])[0] = rslt.wasNull(23);
+                  ((String[]) buf[43])[0] = rslt.getString(24) ;
+                  ((bool[]) buf[44])[0] = rslt.wasNull(24);
+                  ((String[]) buf[45])[0] = rslt.getString(25) ;
+                  ((bool[]) buf[46])[0] = rslt.wasNull(25);
+                  ((decimal[]) buf[47])[0] = rslt.getDecimal(26) ;
+                  ((bool[]) buf[48])[0] = rslt.wasNull(26);
+                  ((decimal[]) buf[49])[0] = rslt.getDecimal(27) ;
+                  ((bool[]) buf[50])[0] = rslt.wasNull(27);
+                  ((decimal[]) buf[51])[0] = rslt.getDecimal(28) ;
+                  ((bool[]) buf[52])[0] = rslt.wasNull(28);
+                  ((decimal[]) buf[53])[0] = rslt.getDecimal(29) ;
+                  ((bool[]) buf[54])[0] = rslt.wasNull(29);
+                  ((decimal[]) buf[55])[0] = rslt.getDecimal(30) ;
+                  ((bool[]) buf[56])[0] = rslt.wasNull(30);
+                  ((decimal[]) buf[57])[0] = rslt.getDecimal(31) ;
+                  ((bool[]) buf[58])[0] = rslt.wasNull(31);
+                  ((decimal[]) buf[59])[0] = rslt.getDecimal(32) ;
+                  ((bool[]) buf[60])[0] = rslt.wasNull(32);
+                  ((decimal[]) buf[61])[0] = rslt.getDecimal(33) ;
+                  ((bool[]) buf[62])[0] = rslt.wasNull(33);
+                  ((decimal[]) buf[63])[0] = rslt.getDecimal(34) ;
+                  ((bool[]) buf[64])[0] = rslt.wasNull(34);
+                  return;
+               case 1 :
+               case 2 :
+               case 5 :
+                  ((decimal[]) buf[0])[0] = rslt.getDecimal(1) ;
+                  return;
+               case 3 :
+                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
+                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
+                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
+                  ((String[]) buf[3])[0] = rslt.getString(4) ;
+                  ((bool[]) buf[4])[0] = rslt.wasNull(4);
+                  ((short[]) buf[5])[0] = rslt.getShort(5) ;
+                  ((bool[]) buf[6])[0] = rslt.wasNull(5);
+                  ((decimal[]) buf[7])[0] = rslt.getDecimal(6) ;
+                  ((bool[]) buf[8])[0] = rslt.wasNull(6);
+                  ((short[]) buf[9])[0] = rslt.getShort(7) ;
+                  return;
+               case 4 :
+                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
+                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
+                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
+                  ((String[]) buf[3])[0] = rslt.getString(4) ;
+                  ((bool[]) buf[4])[0] = rslt.wasNull(4);
+                  ((decimal[]) buf[5])[0] = rslt.getDecimal(5) ;
+                  ((bool[]) buf[6])[0] = rslt.wasNull(5);
+                  ((short[]) buf[7])[0] = rslt.getShort(6) ;
+                  return;
+               case 6 :
+                  ((short[]) buf[0])[0] = rslt.getShort(1) ;
+                  return;
+               case 7 :
+                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
+                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
+                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
+                  ((short[]) buf[3])[0] = rslt.getShort(4) ;
+                  ((short[]) buf[4])[0] = rslt.getShort(5) ;
+                  ((bool[]) buf[5])[0] = rslt.wasNull(5);
+                  ((String[]) buf[6])[0] = rslt.getString(6) ;
+                  ((bool[]) buf[7])[0] = rslt.wasNull(6);
+                  ((decimal[]) buf[8])[0] = rslt.getDecimal(7) ;
+                  ((bool[]) buf[9])[0] = rslt.wasNull(7);
+                  ((decimal[]) buf[10])[0] = rslt.getDecimal(8) ;
+                  ((bool[]) buf[11])[0] = rslt.wasNull(8);
+                  ((decimal[]) buf[12])[0] = rslt.getDecimal(9) ;
+                  ((bool[]) buf[13])[0] = rslt.wasNull(9);
+                  ((decimal[]) buf[14])[0] = rslt.getDecimal(10) ;
+                  ((bool[]) buf[15])[0] = rslt.wasNull(10);
+                  ((decimal[]) buf[16])[0] = rslt.getDecimal(11) ;
+                  ((bool[]) buf[17])[0] = rslt.wasNull(11);
+                  ((decimal[]) buf[18])[0] = rslt.getDecimal(12) ;
+                  ((bool[]) buf[19])[0] = rslt.wasNull(12);
+                  return;
+               case 8 :
+               case 9 :
+                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
+                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
+                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
+                  ((short[]) buf[3])[0] = rslt.getShort(4) ;
+                  ((short[]) buf[4])[0] = rslt.getShort(5) ;
+                  ((bool[]) buf[5])[0] = rslt.wasNull(5);
+                  ((short[]) buf[6])[0] = rslt.getShort(6) ;
+                  return;
+               case 10 :
+                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
+                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
+                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
+                  ((String[]) buf[3])[0] = rslt.getString(4) ;
+                  ((bool[]) buf[4])[0] = rslt.wasNull(4);
+                  ((short[]) buf[5])[0] = rslt.getShort(5) ;
+                  ((bool[]) buf[6])[0] = rslt.wasNull(5);
+                  ((short[]) buf[7])[0] = rslt.getShort(6) ;
+                  ((bool[]) buf[8])[0] = rslt.wasNull(6);
+                  ((short[]) buf[9])[0] = rslt.getShort(7) ;
+                  return;
+               case 11 :
+                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
+                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
+                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
+                  ((short[]) buf[3])[0] = rslt.getShort(4) ;
+                  ((bool[]) buf[4])[0] = rslt.wasNull(4);
+                  ((short[]) buf[5])[0] = rslt.getShort(5) ;
+                  ((bool[]) buf[6])[0] = rslt.wasNull(5);
+                  ((int[]) buf[7])[0] = rslt.getInt(6) ;
+                  ((bool[]) buf[8])[0] = rslt.wasNull(6);
+                  ((String[]) buf[9])[0] = rslt.getString(7) ;
+                  ((bool[]) buf[10])[0] = rslt.wasNull(7);
+                  ((short[]) buf[11])[0] = rslt.getShort(8) ;
+                  return;
+         }
+      }
+   }
 }
