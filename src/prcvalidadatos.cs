@@ -1355,6 +1355,13 @@ namespace GeneXus.Programs {
                               IFieldGetter rslt ,
                               Object[] buf )
       {
+         if ( ( cursor == 3 ) || ( cursor == 4 ) || ( cursor >= 7 ) )
+         {
+            // These rows start with the invoice key.
+            ((long[]) buf[0])[0] = rslt.getLong(1) ;
+            ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
+            ((long[]) buf[2])[0] = rslt.getLong(3) ;
+         }
          switch ( cursor )
          {
                case 0 :
@@ -1430,9 +1437,6 @@ namespace GeneXus.Programs {
                   ((decimal[]) buf[0])[0] = rslt.getDecimal(1) ;
                   return;
                case 3 :
-                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
-                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
-                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
                   ((String[]) buf[3])[0] = rslt.getString(4) ;
                   ((bool[]) buf[4])[0] = rslt.wasNull(4);
                   ((short[]) buf[5])[0] = rslt.getShort(5) ;
@@ -1442,9 +1446,6 @@ namespace GeneXus.Programs {
                   ((short[]) buf[9])[0] = rslt.getShort(7) ;
                   return;
                case 4 :
-                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
-                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
-                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
                   ((String[]) buf[3])[0] = rslt.getString(4) ;
                   ((bool[]) buf[4])[0] = rslt.wasNull(4);
                   ((decimal[]) buf[5])[0] = rslt.getDecimal(5) ;
@@ -1455,9 +1456,6 @@ namespace GeneXus.Programs {
                   ((short[]) buf[0])[0] = rslt.getShort(1) ;
                   return;
                case 7 :
-                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
-                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
-                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
                   ((short[]) buf[3])[0] = rslt.getShort(4) ;
                   ((short[]) buf[4])[0] = rslt.getShort(5) ;
                   ((bool[]) buf[5])[0] = rslt.wasNull(5);
@@ -1478,18 +1476,12 @@ namespace GeneXus.Programs {
                   return;
                case 8 :
                case 9 :
-                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
-                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
-                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
                   ((short[]) buf[3])[0] = rslt.getShort(4) ;
                   ((short[]) buf[4])[0] = rslt.getShort(5) ;
                   ((bool[]) buf[5])[0] = rslt.wasNull(5);
                   ((short[]) buf[6])[0] = rslt.getShort(6) ;
                   return;
                case 10 :
-                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
-                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
-                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
                   ((String[]) buf[3])[0] = rslt.getString(4) ;
                   ((bool[]) buf[4])[0] = rslt.wasNull(4);
                   ((short[]) buf[5])[0] = rslt.getShort(5) ;
@@ -1499,9 +1491,6 @@ namespace GeneXus.Programs {
                   ((short[]) buf[9])[0] = rslt.getShort(7) ;
                   return;
                case 11 :
-                  ((long[]) buf[0])[0] = rslt.getLong(1) ;
-                  ((DateTime[]) buf[1])[0] = rslt.getDate(2) ;
-                  ((long[]) buf[2])[0] = rslt.getLong(3) ;
                   ((short[]) buf[3])[0] = rslt.getShort(4) ;
                   ((bool[]) buf[4])[0] = rslt.wasNull(4);
                   ((short[]) buf[5])[0] = rslt.getShort(5) ;

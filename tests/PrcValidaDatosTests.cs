@@ -29,7 +29,7 @@ namespace Efactura.Tests {
       public void ExecuteSubmitReturnsAtOnceAndTheQueuedRunWritesTheDebugFile( )
       {
          Invoice invoice = new Invoice();
-         invoice.Header["FETOTMntNoGrv"] = 100000m + invoice.FECabId * 10000 + Environment.ProcessId % 10000;
+         invoice.Header["FETOTMntNoGrv"] = 1000000m + Random.Shared.Next(1, 100000000) / 100m;
          invoice.Balance().Store();
          String total = ((decimal)invoice.Header["FETOTMntTotal"]).ToString("F2").PadLeft(18);
          new prcvalidadatos().executeSubmit(invoice.EmpresaId, invoice.FechaAlta, invoice.FECabId, out String description, out bool error);
@@ -99,7 +99,7 @@ namespace Efactura.Tests {
             i.Header["FETOTMntIVATasaBasica"] = 220.06m; i.Balance(); } },
          { "", i => { i.Add("FECabDRG", "DRGNroLinDR", 1, "DRGTpoMovDR", "R", "DRGTpoDR", 1, "DRGIndFactDR", 3, "DRGValorDR", 100m); BasicNet(i, 1100m); } },
          { "", i => { i.Add("FECabDRG", "DRGNroLinDR", 1, "DRGTpoMovDR", "D", "DRGTpoDR", 1, "DRGIndFactDR", 3, "DRGValorDR", 5000m); BasicNet(i, 0m); } },
-         { NetMessage, i => BasicNet(i, 900m) },
+         { NetMessage, i => BasicNet(i, 1100m) },
          { "", i => { i.Header["FEIDDocMntBruto"] = 1; BasicNet(i, 819.67m); } },
          { "A-124 Calculo invalido : (Monto Total) FETotMntTotal=sum(C112:C118)+ sum(C121:C123)", i => {
             i.Header["FETOTMntTotal"] = 1220.06m; i.Header["FETOTMntPagar"] = 1220.06m; } },
