@@ -44,6 +44,7 @@ namespace GeneXus.Data.NTier {
       private const short EndOfCursor = 101 ;
       private readonly IGxContext context ;
       private readonly IDataStoreHelper helper ;
+      private readonly String[] sql ;
       private readonly Object[][] buffers ;
       private readonly List<Object[]>[] rows ;
       private readonly int[] position ;
@@ -52,6 +53,7 @@ namespace GeneXus.Data.NTier {
       {
          this.context = context;
          this.helper = helper;
+         sql = helper.getCursors();
          this.buffers = buffers;
          rows = new List<Object[]>[buffers.Length];
          position = new int[buffers.Length];
@@ -64,7 +66,7 @@ namespace GeneXus.Data.NTier {
       /// </summary>
       public void execute( int cursor, Object[] parms )
       {
-         using NpgsqlCommand cmd = new NpgsqlCommand(helper.getCursors()[cursor], context.GetDataStore("Default").Connection);
+         using NpgsqlCommand cmd = new NpgsqlCommand(sql[cursor], context.GetDataStore("Default").Connection);
          foreach ( Object parm in parms )
          {
             NpgsqlParameter p = new NpgsqlParameter { Value = parm ?? DBNull.Value };
