@@ -51,6 +51,7 @@ namespace Efactura.Tests {
       public static TheoryData<String, Action<Invoice>> HeaderCodes => new TheoryData<String, Action<Invoice>> {
          { "FEIDDocTipoCFE - Dato Inválido", i => i.Header["FEIDDocTipoCFE"] = 104 },
          { "", i => i.Header["FEIDDocTipoCFE"] = 224 },
+         { "", i => i.Header["FEEMIRUCEmisor"] = 211003420130L },
          { "FEIDDocTipoTraslado - Dato Inválido", i => i.Header["FEIDDocTipoTraslado"] = 3 },
          { "FEIDDocPeriodoDesde,FEIDDocPeriodoHasta - Dato Inválido PeriodoHasta < PeriodoDesde", i => {
             i.Header["FEIDDocPeriodoDesde"] = new DateTime(2026, 11, 10);
@@ -80,6 +81,9 @@ namespace Efactura.Tests {
          { "A-62-FERECDocRecep - RUC no valido", i => i.Header["FERECDocRecep"] = "211003420018" },
          { "A-62-FERECDocRecep - C.I Emisor. Dígito verificador no valido", i => {
             ETicket(i); i.Header["FERECTipoDocRecep"] = 3; i.Header["FERECDocRecep"] = "1.234.567-3"; } },
+         { "", i => { ETicket(i); i.Header["FERECTipoDocRecep"] = 3; i.Header["FERECDocRecep"] = "123.456-1"; } },
+         { "A-62-FERECDocRecep - C.I Emisor. Dígito verificador no valido", i => {
+            ETicket(i); i.Header["FERECTipoDocRecep"] = 3; i.Header["FERECDocRecep"] = "12.345.678-2"; } },
       };
 
       public static TheoryData<String, Action<Invoice>> Currency => new TheoryData<String, Action<Invoice>> {
@@ -99,6 +103,7 @@ namespace Efactura.Tests {
             i.Header["FETOTMntIVATasaBasica"] = 220.06m; i.Balance(); } },
          { "", i => { i.Add("FECabDRG", "DRGNroLinDR", 1, "DRGTpoMovDR", "R", "DRGTpoDR", 1, "DRGIndFactDR", 3, "DRGValorDR", 100m); BasicNet(i, 1100m); } },
          { "", i => { i.Add("FECabDRG", "DRGNroLinDR", 1, "DRGTpoMovDR", "D", "DRGTpoDR", 1, "DRGIndFactDR", 3, "DRGValorDR", 5000m); BasicNet(i, 0m); } },
+         { "", i => { i.Add("FECabDRG", "DRGNroLinDR", 1, "DRGTpoMovDR", "D", "DRGTpoDR", 1, "DRGIndFactDR", 3, "DRGValorDR", 50m); BasicNet(i, 950m); } },
          { NetMessage, i => BasicNet(i, 1100m) },
          { "", i => { i.Header["FEIDDocMntBruto"] = 1; BasicNet(i, 819.67m); } },
          { "A-124 Calculo invalido : (Monto Total) FETotMntTotal=sum(C112:C118)+ sum(C121:C123)", i => {
@@ -162,6 +167,7 @@ namespace Efactura.Tests {
          { "", i => { Anonymous(i); i.Header["FEIDDocFchEmis"] = new DateTime(2024, 12, 31); i.Header["FETOTMntNoGrv"] = 90000m; i.Balance(); } },
          { "", i => { ETicket(i); i.Header["FETOTMntNoGrv"] = 90000m; i.Balance(); i.Header["FERECTipoDocRecep"] = 3; i.Header["FERECDocRecep"] = "1.234.567-2"; } },
          { UIMessage, i => { ETicket(i); i.Header["FETOTMntNoGrv"] = 90000m; i.Balance(); i.Header["FERECTipoDocRecep"] = 7; i.Header["FERECDocRecep"] = "X"; } },
+         { UIMessage, i => { ETicket(i); i.Header["FETOTMntNoGrv"] = 90000m; i.Balance(); i.Header["FERECTipoDocRecep"] = 1; } },
       };
 
       [Theory]
