@@ -48,6 +48,7 @@ CREATE TABLE FECabDet (
    DETIndAgenteResp char(1),
    DETCantidad numeric(17,3),
    DETPrecioUnitario numeric(17,6),
+   DETDescuentoPct numeric(17,2),
    DETDescuentoMonto numeric(17,2),
    DETRecargoPct numeric(17,2),
    DETRecargoMnt numeric(17,2),

@@ -618,7 +618,7 @@ namespace GeneXus.Programs {
                      AV17errDescription = "Indicador Agente/Responsable tiene que ser R";
                   }
                }
-               if ( ! ( ( P001A9_n67DETDescuentoMonto[0] ) || ( ! (P001A9_n67DETDescuentoMonto[0]) ) ) )
+               if ( ! ( ( P001A9_n66DETDescuentoPct[0] ) || ( ! (P001A9_n67DETDescuentoMonto[0]) ) ) )
                {
                   AV10error = true;
                   AV17errDescription = "C-12 Descuento en % (Si existe C12 , debe existir C13 Monto Descuento";
@@ -936,6 +936,8 @@ namespace GeneXus.Programs {
          P001A9_n63DETCantidad = new bool[] {false} ;
          P001A9_A65DETPrecioUnitario = new decimal[1] ;
          P001A9_n65DETPrecioUnitario = new bool[] {false} ;
+         P001A9_A66DETDescuentoPct = new decimal[1] ;
+         P001A9_n66DETDescuentoPct = new bool[] {false} ;
          A60DETIndAgenteResp = "";
          P001A10_A1EmpresaId = new long[1] ;
          P001A10_A2FEFechaAlta = new DateTime[] {DateTime.MinValue} ;
@@ -1007,7 +1009,7 @@ namespace GeneXus.Programs {
                }
                , new Object[] {
                P001A9_A1EmpresaId, P001A9_A2FEFechaAlta, P001A9_A3FECabId, P001A9_A56DETNroLinDet, P001A9_A59DETIndFact, P001A9_n59DETIndFact, P001A9_A60DETIndAgenteResp, P001A9_n60DETIndAgenteResp, P001A9_A67DETDescuentoMonto, P001A9_n67DETDescuentoMonto,
-               P001A9_A70DETRecargoPct, P001A9_n70DETRecargoPct, P001A9_A71DETRecargoMnt, P001A9_n71DETRecargoMnt, P001A9_A78DETMontoItem, P001A9_n78DETMontoItem, P001A9_A63DETCantidad, P001A9_n63DETCantidad, P001A9_A65DETPrecioUnitario, P001A9_n65DETPrecioUnitario
+               P001A9_A70DETRecargoPct, P001A9_n70DETRecargoPct, P001A9_A71DETRecargoMnt, P001A9_n71DETRecargoMnt, P001A9_A78DETMontoItem, P001A9_n78DETMontoItem, P001A9_A63DETCantidad, P001A9_n63DETCantidad, P001A9_A65DETPrecioUnitario, P001A9_n65DETPrecioUnitario, P001A9_A66DETDescuentoPct, P001A9_n66DETDescuentoPct
                }
                , new Object[] {
                P001A10_A1EmpresaId, P001A10_A2FEFechaAlta, P001A10_A3FECabId, P001A10_A56DETNroLinDet, P001A10_A68DETDescTipo, P001A10_n68DETDescTipo, P001A10_A166DETDescId
@@ -1282,6 +1284,8 @@ namespace GeneXus.Programs {
       private bool[] P001A9_n63DETCantidad ;
       private decimal[] P001A9_A65DETPrecioUnitario ;
       private bool[] P001A9_n65DETPrecioUnitario ;
+      private decimal[] P001A9_A66DETDescuentoPct ;
+      private bool[] P001A9_n66DETDescuentoPct ;
       private long[] P001A10_A1EmpresaId ;
       private DateTime[] P001A10_A2FEFechaAlta ;
       private long[] P001A10_A3FECabId ;
@@ -1343,7 +1347,7 @@ namespace GeneXus.Programs {
             "SELECT EmpresaId, FEFechaAlta, FECabId, TOTCodRet, TOTValRetPerc, TOTRetencPercepsId FROM FECabTOTRetPerc" + KeyFilter + " ORDER BY TOTRetencPercepsId",
             "SELECT SUM(DETValRetPerc) FROM FECabDetRetPerc" + KeyFilter + " AND DETCodRet = $4",
             "SELECT COUNT(*) FROM FECabDet" + KeyFilter,
-            "SELECT EmpresaId, FEFechaAlta, FECabId, DETNroLinDet, DETIndFact, DETIndAgenteResp, DETDescuentoMonto, DETRecargoPct, DETRecargoMnt, DETMontoItem, DETCantidad, DETPrecioUnitario FROM FECabDet" + KeyFilter + " ORDER BY DETNroLinDet",
+            "SELECT EmpresaId, FEFechaAlta, FECabId, DETNroLinDet, DETIndFact, DETIndAgenteResp, DETDescuentoMonto, DETRecargoPct, DETRecargoMnt, DETMontoItem, DETCantidad, DETPrecioUnitario, DETDescuentoPct FROM FECabDet" + KeyFilter + " ORDER BY DETNroLinDet",
             "SELECT EmpresaId, FEFechaAlta, FECabId, DETNroLinDet, DETDescTipo, DETDescId FROM FECabDetDesc" + KeyFilter + " AND DETNroLinDet = $4 ORDER BY DETDescId",
             "SELECT EmpresaId, FEFechaAlta, FECabId, DETNroLinDet, DETRecargoTipo, DetRecargoId FROM FECabDetRecargo" + KeyFilter + " AND DETNroLinDet = $4 ORDER BY DetRecargoId",
             "SELECT EmpresaId, FEFechaAlta, FECabId, DRGTpoMovDR, DRGTpoDR, DRGIndFactDR, DRGNroLinDR FROM FECabDRG" + KeyFilter + " ORDER BY DRGNroLinDR",
@@ -1473,6 +1477,8 @@ namespace GeneXus.Programs {
                   ((bool[]) buf[17])[0] = rslt.wasNull(11);
                   ((decimal[]) buf[18])[0] = rslt.getDecimal(12) ;
                   ((bool[]) buf[19])[0] = rslt.wasNull(12);
+                  ((decimal[]) buf[20])[0] = rslt.getDecimal(13) ;
+                  ((bool[]) buf[21])[0] = rslt.wasNull(13);
                   return;
                case 8 :
                case 9 :
