@@ -25,7 +25,7 @@ namespace GeneXus.Programs {
          }
          else
          {
-            aP3_result = (decimal)(aP0_total*aP2_tipoCambio);
+            aP3_result = aP0_total*aP2_tipoCambio;
          }
       }
    }

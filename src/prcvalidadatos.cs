@@ -131,16 +131,16 @@ namespace GeneXus.Programs {
          AV10error = false;
          GXt_char1 = "";
          new prcgetparm(context ).execute( "REDONDEOTOTMNTIVATASAMIN", out  GXt_char1) ;
-         AV24redFETotMntIvaTasaMin = (decimal)(NumberUtil.Val( GXt_char1, "."));
+         AV24redFETotMntIvaTasaMin = NumberUtil.Val( GXt_char1, ".");
          GXt_char1 = "";
          new prcgetparm(context ).execute( "REDONDEOTOTMNTIVATASABASICA", out  GXt_char1) ;
-         AV25redFETotMntIvaTasaBasica = (decimal)(NumberUtil.Val( GXt_char1, "."));
+         AV25redFETotMntIvaTasaBasica = NumberUtil.Val( GXt_char1, ".");
          GXt_char1 = "";
          new prcgetparm(context ).execute( "REDONDEOTOTMNTTOTAL", out  GXt_char1) ;
-         AV31redFETOTMntTotal = (decimal)(NumberUtil.Val( GXt_char1, "."));
+         AV31redFETOTMntTotal = NumberUtil.Val( GXt_char1, ".");
          GXt_char1 = "";
          new prcgetparm(context ).execute( "REDONDEODETMNTITEM", out  GXt_char1) ;
-         AV32redDetMntoItem = (decimal)(NumberUtil.Val( GXt_char1, "."));
+         AV32redDetMntoItem = NumberUtil.Val( GXt_char1, ".");
          /* Using cursor P001A2 */
          pr_default.execute(0, new Object[] {AV15EmpresaId, AV16FEFechaAlta, AV8FECabId});
          // A status of 101 marks the end of cursor rows. If nothing matches the key, the loop body
@@ -289,7 +289,7 @@ namespace GeneXus.Programs {
             {
                // This is the sum of the seven net and exempt amounts before currency conversion.
                // VAT amounts are not included.
-               AV12totalSinTransformar = (decimal)(A36FETOTMntNoGrv+A37FETOTMntExpoyAsim+A38FETOTMntImpuestoPerc+A39FETOTMntIVaenSusp+A40FETOTMntNetoIvaTasaMin+A41FETOTMntNetoIVATasaBasica+A42FETOTMntNetoIVAOtra);
+               AV12totalSinTransformar = A36FETOTMntNoGrv+A37FETOTMntExpoyAsim+A38FETOTMntImpuestoPerc+A39FETOTMntIVaenSusp+A40FETOTMntNetoIvaTasaMin+A41FETOTMntNetoIVATasaBasica+A42FETOTMntNetoIVAOtra;
                GXt_decimal2 = AV13total;
                new prcconvertirtotal(context ).execute(  AV12totalSinTransformar,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal2) ;
                AV13total = GXt_decimal2;
@@ -357,7 +357,7 @@ namespace GeneXus.Programs {
             // skips the check.
             if ( ! ( ( P001A2_n34FETOTTpoMoneda[0] ) || ( StringUtil.StrCmp(A34FETOTTpoMoneda, "UYU") == 0 ) ) )
             {
-               if ( ! ( ( ! (P001A2_n35FETOTTpoCambio[0]) && ! ( Convert.ToDecimal(0) == A35FETOTTpoCambio ) ) ) )
+               if ( ! ( ( ! (P001A2_n35FETOTTpoCambio[0]) && ! ( 0 == A35FETOTTpoCambio ) ) ) )
                {
                   AV10error = true;
                   AV17errDescription = "A-111 FETOTTpoCambio - Debe ingresar Tipo Cambio si Tipo Moneda  <> UYU";
@@ -405,8 +405,8 @@ namespace GeneXus.Programs {
                      // The amount to pay must equal total + retained + non-billable exactly, with
                      // no tolerance. For example, 1000.00 + 0 + 0.50 requires an amount to pay of
                      // 1000.50.
-                     AV13total = (decimal)(A48FETOTMntTotal+A49FETOTMntTotRetenido+A54FETOTMontoNF);
-                     if ( AV13total >= Convert.ToDecimal(0) )
+                     AV13total = A48FETOTMntTotal+A49FETOTMntTotRetenido+A54FETOTMontoNF;
+                     if ( AV13total >= 0 )
                      {
                         if ( ( A55FETOTMntPagar != AV13total ) )
                         {
@@ -418,7 +418,7 @@ namespace GeneXus.Programs {
                      {
                         // When the sum is negative, the amount to pay may be either 0 or exactly
                         // that sum.
-                        if ( ! ( ( ( A55FETOTMntPagar == Convert.ToDecimal(0) ) ) || ( ( A55FETOTMntPagar == AV13total ) ) ) )
+                        if ( ! ( ( ( A55FETOTMntPagar == 0 ) ) || ( ( A55FETOTMntPagar == AV13total ) ) ) )
                         {
                            AV10error = true;
                            AV17errDescription = "A-130-FETOTMntPagar - Dato inválido. C130=C124+C125+C129 o C130=0";
@@ -429,7 +429,7 @@ namespace GeneXus.Programs {
                // The expected minimum-rate VAT is the net amount times the rate over 100, rounded
                // to 2 decimals. For example, a net of 1000 at 10 gives 100.00. With a tolerance of
                // 0.05, stored values from 99.95 to 100.05 pass.
-               AV23FETOTMntIVATasaMin = (decimal)(A40FETOTMntNetoIvaTasaMin*A43FETOTIVATasaMin/ (decimal)(100));
+               AV23FETOTMntIVATasaMin = A40FETOTMntNetoIvaTasaMin*A43FETOTIVATasaMin/ 100;
                AV23FETOTMntIVATasaMin = NumberUtil.Round( AV23FETOTMntIVATasaMin, 2);
                if ( ! ( ( AV23FETOTMntIVATasaMin - AV24redFETotMntIvaTasaMin <= A45FETOTMntIVATasaMin ) && ( A45FETOTMntIVATasaMin <= AV23FETOTMntIVATasaMin + AV24redFETotMntIvaTasaMin ) ) )
                {
@@ -438,7 +438,7 @@ namespace GeneXus.Programs {
                }
                // Basic-rate VAT is checked the same way with its own tolerance. For example, a net
                // of 500 at 22 gives 110.00.
-               AV22FETOTMntIVATasaBasica = (decimal)(A41FETOTMntNetoIVATasaBasica*A44FETOTIVATasaBasica/ (decimal)(100));
+               AV22FETOTMntIVATasaBasica = A41FETOTMntNetoIVATasaBasica*A44FETOTIVATasaBasica/ 100;
                AV22FETOTMntIVATasaBasica = NumberUtil.Round( AV22FETOTMntIVATasaBasica, 2);
                if ( ! ( ( AV22FETOTMntIVATasaBasica - AV25redFETotMntIvaTasaBasica <= A46FETOTMntIVATasaBasica ) && ( A46FETOTMntIVATasaBasica <= AV22FETOTMntIVATasaBasica + AV25redFETotMntIvaTasaBasica ) ) )
                {
@@ -447,7 +447,7 @@ namespace GeneXus.Programs {
                }
                // The basic-rate net is rebuilt from the detail lines plus the surcharges. Discount
                // rows are then subtracted one at a time, never going below zero.
-               AV35FETOTMntNetoIVATasaBasica = (decimal)(0);
+               AV35FETOTMntNetoIVATasaBasica = 0;
                /* Using cursor P001A3 */
                pr_default.execute(1, new Object[] {A1EmpresaId, A2FEFechaAlta, A3FECabId});
                AV35FETOTMntNetoIVATasaBasica = P001A3_AV35FETOTMntNetoIVATasaBasica[0];
@@ -471,9 +471,9 @@ namespace GeneXus.Programs {
                   A83DRGNroLinDR = P001A5_A83DRGNroLinDR[0];
                   // Subtracting a discount value never takes the running net below zero. If 30 is
                   // left and the value is 50, the result is 0, not -20.
-                  if ( AV35FETOTMntNetoIVATasaBasica - A88DRGValorDR < Convert.ToDecimal(0) )
+                  if ( AV35FETOTMntNetoIVATasaBasica - A88DRGValorDR < 0 )
                   {
-                     AV35FETOTMntNetoIVATasaBasica = (decimal)(0);
+                     AV35FETOTMntNetoIVATasaBasica = 0;
                   }
                   else
                   {
@@ -488,7 +488,7 @@ namespace GeneXus.Programs {
                // before and after the division.
                if ( A11FEIDDocMntBruto == 1 )
                {
-                  AV35FETOTMntNetoIVATasaBasica /= (decimal)(1+A44FETOTIVATasaBasica/ (decimal)(100));
+                  AV35FETOTMntNetoIVATasaBasica /= ( 1+A44FETOTIVATasaBasica/ 100 );
                   AV35FETOTMntNetoIVATasaBasica = NumberUtil.Round( AV35FETOTMntNetoIVATasaBasica, 2);
                }
                // The recomputed basic-rate net must match the stored net within the basic-rate VAT
@@ -501,15 +501,15 @@ namespace GeneXus.Programs {
                // The expected total is the sum of all net, exempt, perceived and suspended amounts
                // plus the three VAT amounts. For example, nets of 1000 and 100 with VAT of 220
                // give 1320. The stored total must lie within ± the total tolerance.
-               AV21FETotMntTotal = (decimal)(A36FETOTMntNoGrv+A37FETOTMntExpoyAsim+A38FETOTMntImpuestoPerc+A39FETOTMntIVaenSusp+A42FETOTMntNetoIVAOtra+A41FETOTMntNetoIVATasaBasica+A40FETOTMntNetoIvaTasaMin+A45FETOTMntIVATasaMin+A46FETOTMntIVATasaBasica+A47FETOTMntIVAOtra);
+               AV21FETotMntTotal = A36FETOTMntNoGrv+A37FETOTMntExpoyAsim+A38FETOTMntImpuestoPerc+A39FETOTMntIVaenSusp+A42FETOTMntNetoIVAOtra+A41FETOTMntNetoIVATasaBasica+A40FETOTMntNetoIvaTasaMin+A45FETOTMntIVATasaMin+A46FETOTMntIVATasaBasica+A47FETOTMntIVAOtra;
                // These lines write the computed total, the tolerance and the stored total to the
                // debug file under the program name. Nothing in them affects the result.
                new prcdebugfile(context ).execute(  AV42Pgmname,  "TOTAL ") ;
-               new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( (decimal)(AV21FETotMntTotal), 18, 2)) ;
+               new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( AV21FETotMntTotal, 18, 2)) ;
                new prcdebugfile(context ).execute(  AV42Pgmname,  "Redondeo") ;
-               new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( (decimal)(AV31redFETOTMntTotal), 18, 2)) ;
+               new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( AV31redFETOTMntTotal, 18, 2)) ;
                new prcdebugfile(context ).execute(  AV42Pgmname,  "Total real") ;
-               new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( (decimal)(A48FETOTMntTotal), 18, 2)) ;
+               new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( A48FETOTMntTotal, 18, 2)) ;
                new prcdebugfile(context ).execute(  AV42Pgmname,  "---") ;
                // Both ends of the tolerance band are inclusive. With a tolerance of 0, the stored
                // total must match exactly.
@@ -529,7 +529,7 @@ namespace GeneXus.Programs {
                n53TOTValRetPerc = P001A6_n53TOTValRetPerc[0];
                A164TOTRetencPercepsId = P001A6_A164TOTRetencPercepsId[0];
                AV20TOTCodRET = A52TOTCodRet;
-               AV19DetValRetPerc = (decimal)(0);
+               AV19DetValRetPerc = 0;
                /* Using cursor P001A7 */
                pr_default.execute(5, new Object[] {A1EmpresaId, A2FEFechaAlta, A3FECabId, AV20TOTCodRET});
                AV19DetValRetPerc = P001A7_AV19DetValRetPerc[0];
@@ -666,7 +666,7 @@ namespace GeneXus.Programs {
                   // example, 3 × 10.50 − 1.00 + 0 = 30.50.
                   if ( ( A59DETIndFact == 5 ) )
                   {
-                     if ( ! ( A78DETMontoItem == Convert.ToDecimal(0) ) )
+                     if ( ! ( A78DETMontoItem == 0 ) )
                      {
                         AV10error = true;
                         AV17errDescription = "Monto item debe ser 0 cuando el indicador de facturación es 5";
@@ -679,7 +679,7 @@ namespace GeneXus.Programs {
                      new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( A65DETPrecioUnitario, 18, 6)) ;
                      new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( A67DETDescuentoMonto, 18, 2)) ;
                      new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( A71DETRecargoMnt, 18, 2)) ;
-                     AV33detMontoItem = (decimal)(A63DETCantidad*A65DETPrecioUnitario-A67DETDescuentoMonto+A71DETRecargoMnt);
+                     AV33detMontoItem = A63DETCantidad*A65DETPrecioUnitario-A67DETDescuentoMonto+A71DETRecargoMnt;
                      new prcdebugfile(context ).execute(  AV42Pgmname,  "...") ;
                      new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( A78DETMontoItem, 18, 2)) ;
                      new prcdebugfile(context ).execute(  AV42Pgmname,  StringUtil.Str( AV33detMontoItem, 18, 2)) ;

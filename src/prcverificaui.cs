@@ -31,7 +31,7 @@ namespace GeneXus.Programs {
       {
          GXt_char1 = "";
          new prcgetparm(context ).execute( "TOPEUI", out  GXt_char1) ;
-         AV11topeUI = (decimal)(NumberUtil.Val( GXt_char1, "."));
+         AV11topeUI = NumberUtil.Val( GXt_char1, ".");
          /* Using cursor P002D2 */
          pr_default.execute(0, new Object[] {AV8Fecha});
          if ( (pr_default.getStatus(0) != 101) )
