@@ -74,7 +74,6 @@ namespace GeneXus.Programs {
          initialize();
          executePrivate();
          aP3_errDescription=this.AV17errDescription;
-         aP4_error=this.AV10error;
          return AV10error ;
       }
 
@@ -129,16 +128,12 @@ namespace GeneXus.Programs {
          // The four tolerances are read from parameters as numbers with "." as the decimal
          // separator. Each comparison below uses its own tolerance.
          AV10error = false;
-         GXt_char1 = "";
          new prcgetparm(context ).execute( "REDONDEOTOTMNTIVATASAMIN", out  GXt_char1) ;
          AV24redFETotMntIvaTasaMin = NumberUtil.Val( GXt_char1, ".");
-         GXt_char1 = "";
          new prcgetparm(context ).execute( "REDONDEOTOTMNTIVATASABASICA", out  GXt_char1) ;
          AV25redFETotMntIvaTasaBasica = NumberUtil.Val( GXt_char1, ".");
-         GXt_char1 = "";
          new prcgetparm(context ).execute( "REDONDEOTOTMNTTOTAL", out  GXt_char1) ;
          AV31redFETOTMntTotal = NumberUtil.Val( GXt_char1, ".");
-         GXt_char1 = "";
          new prcgetparm(context ).execute( "REDONDEODETMNTITEM", out  GXt_char1) ;
          AV32redDetMntoItem = NumberUtil.Val( GXt_char1, ".");
          /* Using cursor P001A2 */
@@ -290,12 +285,8 @@ namespace GeneXus.Programs {
                // This is the sum of the seven net and exempt amounts before currency conversion.
                // VAT amounts are not included.
                AV12totalSinTransformar = A36FETOTMntNoGrv+A37FETOTMntExpoyAsim+A38FETOTMntImpuestoPerc+A39FETOTMntIVaenSusp+A40FETOTMntNetoIvaTasaMin+A41FETOTMntNetoIVATasaBasica+A42FETOTMntNetoIVAOtra;
-               GXt_decimal2 = AV13total;
-               new prcconvertirtotal(context ).execute(  AV12totalSinTransformar,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal2) ;
-               AV13total = GXt_decimal2;
-               GXt_boolean3 = AV14SUPERO;
-               new prcverificaui(context ).execute(  A7FEIDDocFchEmis,  AV13total, out  GXt_boolean3) ;
-               AV14SUPERO = GXt_boolean3;
+               new prcconvertirtotal(context ).execute(  AV12totalSinTransformar,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  AV13total) ;
+               new prcverificaui(context ).execute(  A7FEIDDocFchEmis,  AV13total, out  AV14SUPERO) ;
                // The issuer-side total, converted to the reporting currency, is checked against
                // the threshold by the called procedure. Above it, the receiver document type must
                // be one of 2 to 6.
@@ -392,12 +383,9 @@ namespace GeneXus.Programs {
                // OR-ed with it.
                if ( ! ( AV10error ) )
                {
-                  GXt_boolean3 = AV10error;
-                  new prcmonedavalida(context ).execute(  A34FETOTTpoMoneda, out  GXt_boolean3) ;
-                  AV10error = GXt_boolean3;
+                  new prcmonedavalida(context ).execute(  A34FETOTTpoMoneda, out  AV10error) ;
                   if ( AV10error )
                   {
-                     AV10error = true;
                      AV17errDescription = "A-110-FETOTTpoMoneda - Moneda inválida.";
                   }
                   if ( ! ( ! ( ( A4FEIDDocTipoCFE != 181 ) && ( A4FEIDDocTipoCFE != 182 ) && ( A4FEIDDocTipoCFE != 281 ) ) || ( A4FEIDDocTipoCFE == 282 ) ) )
@@ -447,17 +435,14 @@ namespace GeneXus.Programs {
                }
                // The basic-rate net is rebuilt from the detail lines plus the surcharges. Discount
                // rows are then subtracted one at a time, never going below zero.
-               AV35FETOTMntNetoIVATasaBasica = 0;
                /* Using cursor P001A3 */
                pr_default.execute(1, new Object[] {A1EmpresaId, A2FEFechaAlta, A3FECabId});
                AV35FETOTMntNetoIVATasaBasica = P001A3_AV35FETOTMntNetoIVATasaBasica[0];
                pr_default.close(1);
-               AV35FETOTMntNetoIVATasaBasica += c78DETMontoItem;
                /* Using cursor P001A4 */
                pr_default.execute(2, new Object[] {A1EmpresaId, A2FEFechaAlta, A3FECabId});
                AV35FETOTMntNetoIVATasaBasica += P001A4_AV35FETOTMntNetoIVATasaBasica[0];
                pr_default.close(2);
-               AV35FETOTMntNetoIVATasaBasica += c88DRGValorDR;
                /* Using cursor P001A5 */
                pr_default.execute(3, new Object[] {A1EmpresaId, A2FEFechaAlta, A3FECabId});
                while ( (pr_default.getStatus(3) != 101) )
@@ -529,12 +514,10 @@ namespace GeneXus.Programs {
                n53TOTValRetPerc = P001A6_n53TOTValRetPerc[0];
                A164TOTRetencPercepsId = P001A6_A164TOTRetencPercepsId[0];
                AV20TOTCodRET = A52TOTCodRet;
-               AV19DetValRetPerc = 0;
                /* Using cursor P001A7 */
                pr_default.execute(5, new Object[] {A1EmpresaId, A2FEFechaAlta, A3FECabId, AV20TOTCodRET});
                AV19DetValRetPerc = P001A7_AV19DetValRetPerc[0];
                pr_default.close(5);
-               AV19DetValRetPerc += c77DETValRetPerc;
                // Each retention code's header value must equal the sum of detail values for that
                // code exactly. No tolerance is applied.
                if ( ! ( A53TOTValRetPerc == AV19DetValRetPerc ) )
@@ -550,9 +533,8 @@ namespace GeneXus.Programs {
             pr_default.execute(6, new Object[] {A1EmpresaId, A2FEFechaAlta, A3FECabId});
             // This is the number of detail lines for the header. It is added to a field that holds
             // 0 on a fresh instance.
-            cV18canLinDet = P001A8_AV18canLinDet[0];
+            AV18canLinDet += P001A8_AV18canLinDet[0];
             pr_default.close(6);
-            AV18canLinDet += cV18canLinDet;
             // Document types 101–103 and 201–203 allow up to 700 detail lines. All other types
             // allow up to 200. Both limits are inclusive.
             if ( ! ( ( A4FEIDDocTipoCFE != 101 ) && ( A4FEIDDocTipoCFE != 102 ) && ( A4FEIDDocTipoCFE != 103 ) && ( A4FEIDDocTipoCFE != 201 ) && ( A4FEIDDocTipoCFE != 202 ) && ( A4FEIDDocTipoCFE != 203 ) ) )
@@ -816,8 +798,6 @@ namespace GeneXus.Programs {
       /// </summary>
       public override void initialize( )
       {
-         GXt_char1 = "";
-         scmdbuf = "";
          P001A2_A4FEIDDocTipoCFE = new short[1] ;
          P001A2_n4FEIDDocTipoCFE = new bool[] {false} ;
          P001A2_A3FECabId = new long[1] ;
@@ -1044,7 +1024,6 @@ namespace GeneXus.Programs {
       private short A89DRGIndFactDR ;
       private short A83DRGNroLinDR ;
       private short A164TOTRetencPercepsId ;
-      private short cV18canLinDet ;
       private short AV18canLinDet ;
       private short A56DETNroLinDet ;
       private short A59DETIndFact ;
@@ -1086,17 +1065,13 @@ namespace GeneXus.Programs {
       private decimal A47FETOTMntIVAOtra ;
       private decimal AV12totalSinTransformar ;
       private decimal AV13total ;
-      private decimal GXt_decimal2 ;
       private decimal AV23FETOTMntIVATasaMin ;
       private decimal AV22FETOTMntIVATasaBasica ;
       private decimal AV35FETOTMntNetoIVATasaBasica ;
-      private decimal c78DETMontoItem ;
-      private decimal c88DRGValorDR ;
       private decimal A88DRGValorDR ;
       private decimal AV21FETotMntTotal ;
       private decimal A53TOTValRetPerc ;
       private decimal AV19DetValRetPerc ;
-      private decimal c77DETValRetPerc ;
       private decimal A67DETDescuentoMonto ;
       private decimal A70DETRecargoPct ;
       private decimal A71DETRecargoMnt ;
@@ -1105,7 +1080,6 @@ namespace GeneXus.Programs {
       private decimal A65DETPrecioUnitario ;
       private decimal AV33detMontoItem ;
       private String GXt_char1 ;
-      private String scmdbuf ;
       private String AV42Pgmname ;
       private DateTime AV16FEFechaAlta ;
       private DateTime A2FEFechaAlta ;
@@ -1145,7 +1119,6 @@ namespace GeneXus.Programs {
       private bool n46FETOTMntIVATasaBasica ;
       private bool n47FETOTMntIVAOtra ;
       private bool AV14SUPERO ;
-      private bool GXt_boolean3 ;
       private bool n84DRGTpoMovDR ;
       private bool n89DRGIndFactDR ;
       private bool n88DRGValorDR ;
@@ -1322,8 +1295,6 @@ namespace GeneXus.Programs {
       private String[] P001A13_A100REFRazonRef ;
       private bool[] P001A13_n100REFRazonRef ;
       private short[] P001A13_A95REFNroLinRef ;
-      private String aP3_errDescription ;
-      private bool aP4_error ;
    }
 
 }

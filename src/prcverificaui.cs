@@ -29,7 +29,6 @@ namespace GeneXus.Programs {
 
       private void executePrivate( )
       {
-         GXt_char1 = "";
          new prcgetparm(context ).execute( "TOPEUI", out  GXt_char1) ;
          AV11topeUI = NumberUtil.Val( GXt_char1, ".");
          /* Using cursor P002D2 */
@@ -43,7 +42,6 @@ namespace GeneXus.Programs {
 
       public override void initialize( )
       {
-         GXt_char1 = "";
          P002D2_A324CotUIValor = new decimal[1] ;
          pr_default = new DataStoreProvider(context, new prcverificaui__default(),
             new Object[][] {
