@@ -708,7 +708,7 @@ namespace GeneXus.Programs {
                pr_default.close(10);
                // This flag stays 0 when no reference rows exist. That is then an error for
                // document types 112, 113, 122, 123, 212, 213, 222 and 223.
-               AV50GXLvl557 = 0;
+               AV50hayReferencias = 0;
                /* Using cursor P001A13 */
                pr_default.execute(11, new Object[] {A1EmpresaId, A2FEFechaAlta, A3FECabId});
                while ( (pr_default.getStatus(11) != 101) )
@@ -722,7 +722,7 @@ namespace GeneXus.Programs {
                   A100REFRazonRef = P001A13_A100REFRazonRef[0];
                   n100REFRazonRef = P001A13_n100REFRazonRef[0];
                   A95REFNroLinRef = P001A13_A95REFNroLinRef[0];
-                  AV50GXLvl557 = 1;
+                  AV50hayReferencias = 1;
                   // A referenced type must be one of the same codes accepted for the document
                   // itself. 224 is accepted here as well. A null referenced type passes this
                   // branch.
@@ -757,7 +757,7 @@ namespace GeneXus.Programs {
                   pr_default.readNext(11);
                }
                pr_default.close(11);
-               if ( ( AV50GXLvl557 == 0 ) )
+               if ( ( AV50hayReferencias == 0 ) )
                {
                   if ( ! ( ( AV34FEIDDOCTipoCfe != 112 ) && ( AV34FEIDDOCTipoCfe != 113 ) && ( AV34FEIDDOCTipoCfe != 212 ) && ( AV34FEIDDOCTipoCfe != 213 ) && ( AV34FEIDDOCTipoCfe != 122 ) && ( AV34FEIDDOCTipoCfe != 123 ) && ( AV34FEIDDOCTipoCfe != 222 ) && ( AV34FEIDDOCTipoCfe != 223 ) ) )
                   {
@@ -883,7 +883,6 @@ namespace GeneXus.Programs {
          P001A5_n88DRGValorDR = new bool[] {false} ;
          P001A5_A83DRGNroLinDR = new short[1] ;
          A84DRGTpoMovDR = "";
-         AV42Pgmname = "";
          P001A6_A1EmpresaId = new long[1] ;
          P001A6_A2FEFechaAlta = new DateTime[] {DateTime.MinValue} ;
          P001A6_A3FECabId = new long[1] ;
@@ -1008,8 +1007,6 @@ namespace GeneXus.Programs {
          );
          // The program name is used as the tag for debug-file output.
          AV42Pgmname = "prcValidaDatos";
-         /* GeneXus formulas. */
-         AV42Pgmname = "prcValidaDatos";
          context.Gx_err = 0;
       }
 
@@ -1032,7 +1029,7 @@ namespace GeneXus.Programs {
       private short A72DETRecargoTipo ;
       private short A167DetRecargoId ;
       private short A85DRGTpoDR ;
-      private short AV50GXLvl557 ;
+      private short AV50hayReferencias ;
       private short A97REFTpoDocRef ;
       private short A96REFIndGlobal ;
       private short A95REFNroLinRef ;
